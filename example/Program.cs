@@ -94,8 +94,16 @@ public static class Program
 			if (found != null)
 			{
 				ParameterInfo[] parameters = found.GetParameters();
-				object[] args = parameters.Length == 0 ? null : new object[] { Convert.ChangeType(arg ?? string.Empty, parameters[0].ParameterType, CultureInfo.InvariantCulture) };
-				found.Invoke(behaviour, args);
+				try
+				{
+					object[] args = parameters.Length == 0 ? null : new object[] { Convert.ChangeType(arg ?? string.Empty, parameters[0].ParameterType, CultureInfo.InvariantCulture) };
+					found.Invoke(behaviour, args);
+				}
+				catch (Exception e)
+				{
+					// As Unity logs an error in a handler, and the game goes on.
+					Console.WriteLine("error in " + method + ": " + (e.InnerException ?? e).Message);
+				}
 				return;
 			}
 		}
@@ -105,7 +113,7 @@ public static class Program
 	/// <summary>
 	/// Makes an object, under a parent where one is given, with components of the given types.
 	/// </summary>
-	public static GameObject Make(string name, GameObject parent, params Type[] types)
+	private static GameObject Make(string name, GameObject parent, params Type[] types)
 	{
 		GameObject made = new GameObject(name);
 		if (parent != null)
