@@ -275,7 +275,7 @@ namespace UnityEngine
 			{
 				o.transform.parent.children.Remove(o.transform);
 			}
-			routines.RemoveAll(r => r.owner.gameObject == o);
+			routines.RemoveAll(r => ReferenceEquals(r.owner.gameObject, o));
 		}
 	}
 
