@@ -197,6 +197,13 @@ public class PianoPlayer : MonoBehaviour
 		int intActiveTone = gameController.ActiveTone;
 		int i = 0;
 		
+		// As in autoplay, lyrics are shown only when they match the tones one to one.
+		if (arrSongText.Length != gameController.getSongTone().Length)
+		{
+			songText.text = string.Empty;
+			return;
+		}
+		
 		i = intActiveTone;
 		// Walks back from the current tone to the nearest non-empty lyric; index 0 is shown even
 		// when empty.
@@ -252,7 +259,7 @@ public class PianoPlayer : MonoBehaviour
 		// 0.2 s.
 		if (gameController.IsAutoPlay == true)
 		{
-			pianoController.TouchButton(strActiveTone, false, strInstrument);
+			pianoController.TouchButton(p_strTone, false, strInstrument);
 		}
 
 		yield return new WaitForSeconds(1f);

@@ -137,6 +137,13 @@ public class PianoPlayerOld : MonoBehaviour
 		int intActiveTone = gameController.ActiveTone;
 		int i = 0;
 
+		// As in autoplay, lyrics are shown only when they match the tones one to one.
+		if (arrSongText.Length != gameController.getSongTone().Length)
+		{
+			songText.text = string.Empty;
+			return;
+		}
+
 		i = intActiveTone;
 		// Steps back to the nearest non-empty lyric; stops at index 0 even if it is empty.
 		while(i > 0)
