@@ -194,8 +194,7 @@ public class PianoPlayer : MonoBehaviour
 	void DisplaySongText()
 	{
 		string[] arrSongText = gameController.getSongText();
-		int intActiveTone = gameController.ActiveTone;
-		int i = 0;
+		int i = gameController.ActiveTone;
 		
 		// As in autoplay, lyrics are shown only when they match the tones one to one.
 		if (arrSongText.Length != gameController.getSongTone().Length)
@@ -204,7 +203,6 @@ public class PianoPlayer : MonoBehaviour
 			return;
 		}
 		
-		i = intActiveTone;
 		// Walks back from the current tone to the nearest non-empty lyric; index 0 is shown even
 		// when empty.
 		while(i > 0)

@@ -134,8 +134,7 @@ public class PianoPlayerOld : MonoBehaviour
 	void DisplaySongText()
 	{
 		string[] arrSongText = gameController.getSongText();
-		int intActiveTone = gameController.ActiveTone;
-		int i = 0;
+		int i = gameController.ActiveTone;
 
 		// As in autoplay, lyrics are shown only when they match the tones one to one.
 		if (arrSongText.Length != gameController.getSongTone().Length)
@@ -144,7 +143,6 @@ public class PianoPlayerOld : MonoBehaviour
 			return;
 		}
 
-		i = intActiveTone;
 		// Steps back to the nearest non-empty lyric; stops at index 0 even if it is empty.
 		while(i > 0)
 		{
