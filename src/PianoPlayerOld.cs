@@ -158,10 +158,10 @@ public class PianoPlayerOld : MonoBehaviour
 
 	void PlayTone (string p_strTone)
 	{
-		string p_strNextTone = gameController.getNextTone(p_strTone);
+		string strNextTone = gameController.getNextTone(p_strTone);
 		
 		// An empty next tone means the press is rejected and nothing plays.
-		if (p_strNextTone == string.Empty)
+		if (strNextTone == string.Empty)
 		{
 			return;
 		}
@@ -172,33 +172,33 @@ public class PianoPlayerOld : MonoBehaviour
 		switch (gameController.PianoType)
 		{
 		case "Cat":
-			strPath = "Sounds/Cat/" + p_strNextTone;
+			strPath = "Sounds/Cat/" + strNextTone;
 			break;
 		case "Chicken":
-			strPath = "Sounds/Chicken/" + p_strNextTone;
+			strPath = "Sounds/Chicken/" + strNextTone;
 			break;
 		case "Cow":
-			strPath = "Sounds/Cow/" + p_strNextTone;
+			strPath = "Sounds/Cow/" + strNextTone;
 			break;
 		case "Dog":
-			strPath = "Sounds/Dog/" + p_strNextTone;
+			strPath = "Sounds/Dog/" + strNextTone;
 			break;
 		case "Duck":
-			strPath = "Sounds/Duck/" + p_strNextTone;
+			strPath = "Sounds/Duck/" + strNextTone;
 			break;
 		case "Horse":
-			strPath = "Sounds/Horse/" + p_strNextTone;
+			strPath = "Sounds/Horse/" + strNextTone;
 			break;
 		case "Sheep":
-			strPath = "Sounds/Sheep/" + p_strNextTone;
+			strPath = "Sounds/Sheep/" + strNextTone;
 			break;
 		default:
-			strPath = "Sounds/Piano/" + p_strNextTone;
+			strPath = "Sounds/Piano/" + strNextTone;
 			break;
 		}
 		
 		PlaySoundFile(strPath);
-		StartCoroutine(PianoAnimator(p_strNextTone));
+		StartCoroutine(PianoAnimator(strNextTone));
 	}
 
 	IEnumerator PianoAnimator (string p_strTone)
