@@ -30,19 +30,19 @@ public class TransformResolution : MonoBehaviour {
 		}
 
 
-		Object[] go =  GameObject.FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject go1 in go) 
+		Object[] arrObjects =  GameObject.FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject go in arrObjects) 
 		{
-			if(go1.tag == "ScaleSize" || go1.tag == "ScalePosition")
+			if(go.tag == "ScaleSize" || go.tag == "ScalePosition")
 			{
-				go1.transform.localScale = Vector3.Scale(go1.transform.localScale, positionScale);
+				go.transform.localScale = Vector3.Scale(go.transform.localScale, positionScale);
 			}
 
 			// These objects also have X scaled toward 0, by 0.81 or 0.71 below 1.7, e.g. 5 becomes
 			// 4.05.
-			if(go1.tag == "ScalePosition")
+			if(go.tag == "ScalePosition")
 			{
-				float positionX = go1.transform.position.x;
+				float positionX = go.transform.position.x;
 
 				if (cameraAspectRatio >= 1.7)
 				{
@@ -56,7 +56,7 @@ public class TransformResolution : MonoBehaviour {
 					positionX *= 0.71f;
 				}
 
-				go1.transform.position = new Vector3(positionX, go1.transform.position.y, go1.transform.position.z);
+				go.transform.position = new Vector3(positionX, go.transform.position.y, go.transform.position.z);
 			}
 		}
 
