@@ -1,4 +1,4 @@
-// The start: does Unity's part for the scripts. It builds each scene's objects in code with their
+// Does Unity's part for the scripts. It builds each scene's objects in code with their
 // inspector values, and feeds the commands read from standard input in as clicks, keys and time.
 using System;
 using System.Globalization;

@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on, through GameController as the scripts use it.
+/// The rules that the scenes rest on, through GameController as the scripts use it.
 /// </summary>
 public class GameControllerTests
 {

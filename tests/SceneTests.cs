@@ -8,10 +8,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, driving the scenes as the start's commands do and reading what a player would
-/// see and hear.
+/// One test for each thing the game does, driving the scenes as the example's commands do and
+/// reading what a player would see and hear.
 /// </summary>
-public class JobTests
+public class SceneTests
 {
 	private readonly StringWriter output = new StringWriter();
 	private int read;
